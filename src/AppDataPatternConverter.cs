@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using FencingTime;
 using FencingTime.Cyrano;
-using FencingTime.Flags;
 using FencingTime.Common;
 
 using log4net;

@@ -21,11 +21,11 @@ namespace StripView
 			this.Language = "en-US";
 			this.RunMode = "Single";
 			this.SerialPort = "";
-			this.Protocol = FencingTime.Cyrano.SerialProtocol.CommonSwissTiming30;
+			this.Protocol = SerialProtocol.CommonSwissTiming30;
 			this.CyranoStrip = "";
 			this.CyranoPort = FencingTime.Cyrano.CyranoMulticastBroadcaster.kBroadcastPort;
 			this.WatchModeSerialPort = "";
-			this.WatchModeProtocol = FencingTime.Cyrano.SerialProtocol.CommonSwissTiming30;
+			this.WatchModeProtocol = SerialProtocol.CommonSwissTiming30;
 			this.WatchModeCyranoPort = FencingTime.Cyrano.CyranoMulticastBroadcaster.kBroadcastPort;
 			this.WatchModeForwardPort = 0;
 			this.SideMode = StripView.SideMode.Both;
@@ -54,12 +54,12 @@ namespace StripView
 		public string Language { get; set; }
 		public string RunMode { get; set; }
 		public string SerialPort { get; set; }
-		public FencingTime.Cyrano.SerialProtocol Protocol { get; set; }
+		public SerialProtocol Protocol { get; set; }
 		public string CyranoStrip { get; set; }
 		public int CyranoPort { get; set; }
 		public int CyranoForwardPort { get; set; }
 		public string WatchModeSerialPort { get; set; }
-		public FencingTime.Cyrano.SerialProtocol WatchModeProtocol { get; set; }
+		public SerialProtocol WatchModeProtocol { get; set; }
 		public int WatchModeCyranoPort { get; set; }
 		public int WatchModeForwardPort { get; set; }
 		public int ScreenIndex { get; set; }
@@ -263,7 +263,7 @@ namespace StripView
 					case "Language": state.Language = value; break;
 					case "RunMode": state.RunMode = value; break;
 					case "SerialPort": state.SerialPort = value; break;
-					case "Protocol": state.Protocol = (FencingTime.Cyrano.SerialProtocol)Enum.Parse(typeof(FencingTime.Cyrano.SerialProtocol), value); break;
+					case "Protocol": state.Protocol = (SerialProtocol)Enum.Parse(typeof(SerialProtocol), value); break;
 					case "CyranoStrip": state.CyranoStrip = value; break;
 
 					case "CyranoPort":
@@ -285,7 +285,7 @@ namespace StripView
 					}
 
 					case "WatchModeSerialPort": state.WatchModeSerialPort = value; break;
-					case "WatchModeProtocol": state.WatchModeProtocol = (FencingTime.Cyrano.SerialProtocol)Enum.Parse(typeof(FencingTime.Cyrano.SerialProtocol), value); break;
+					case "WatchModeProtocol": state.WatchModeProtocol = (SerialProtocol)Enum.Parse(typeof(SerialProtocol), value); break;
 
 					case "WatchModeCyranoPort":
 					{

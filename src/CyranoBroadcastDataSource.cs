@@ -50,11 +50,11 @@ namespace StripView
 
             List<IStateData> vals = new List<IStateData>();
 
-            // Names are cleared only when both names are empty and the machine is IDLE. A message
+            // Names are cleared only when both names are empty and the machine is Gathering. A message
             // where either side lacks both a name and an intro reserve adds no CompetitorState, so
             // earlier names are kept.
             if (string.IsNullOrEmpty(inMsg.LeftFencer.Name) && string.IsNullOrEmpty(inMsg.RightFencer.Name) &&
-                inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.IDLE)
+                inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.Gathering)
             {
                 // clear out names
                 vals.Add(new CompetitorState("", "", "", ""));
@@ -76,7 +76,7 @@ namespace StripView
             if (inMsg.Stopwatch != null)
             {
                 vals.Add(new TimeState(inMsg.Stopwatch.Minute, inMsg.Stopwatch.Second, inMsg.Stopwatch.Hundredths, 
-                                       inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.RUNNING,
+                                       inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.Running,
                                        inMsg.State));
             }
             if (inMsg.LeftFencer.NumYellowCards.HasValue && inMsg.LeftFencer.NumRedCards.HasValue &&
@@ -91,8 +91,8 @@ namespace StripView
             vals.Add(new PeriodState(inMsg.EncounterNum.ToString()));
             if (inMsg.Priority.HasValue)
             {
-                // The first argument is true for RIGHT priority, the second for LEFT.
-                vals.Add(new PriorityState(inMsg.Priority.Value == CyranoPriority.RIGHT, inMsg.Priority.Value == CyranoPriority.LEFT));
+                // The first argument is true for Left priority, the second for Right.
+                vals.Add(new PriorityState(inMsg.Priority.Value == CyranoPriority.Left, inMsg.Priority.Value == CyranoPriority.Right));
             }
             if (inMsg.LeftFencer.NumPCards.HasValue && inMsg.RightFencer.NumPCards.HasValue)
             {
@@ -102,7 +102,7 @@ namespace StripView
             // The strip number comes from the message, so in all-strips mode each update names its
             // own strip.
             OnScoreDataChanged(inMsg.StripNum, vals,
-                inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.IDLE);
+                inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.Gathering);
         }
 
         public event ScoreDataChangeFunc OnScoreDataChanged;

@@ -50,7 +50,7 @@ namespace StripView
 
             // Don't put up a 'blank' frame in baggage start or change-end modes
             if (string.IsNullOrEmpty(inMsg.LeftFencer.Name) && string.IsNullOrEmpty(inMsg.RightFencer.Name) &&
-                inMsg.State != null && inMsg.State == CyranoMachineState.NoModeSelected)
+                inMsg.State != null && inMsg.State == CyranoMachineState.Gathering)
             {
                 // In case a blank ABBREV is left over
                 states.Add(new CompetitorState("", "", "", ""));
@@ -60,8 +60,8 @@ namespace StripView
                 // Without a Left name, update only when the Left intro is in reserve
                 // (and, if the Right name is empty too, the Right intro as well)
                 if (!string.IsNullOrEmpty(inMsg.LeftFencer.Name) ||
-                    (inMsg.LeftFencer.IntroReserve == true &&
-                     (!string.IsNullOrEmpty(inMsg.RightFencer.Name) || inMsg.RightFencer.IntroReserve == true)))
+                    (!string.IsNullOrEmpty(inMsg.LeftFencer.IntroReserve) &&
+                     (!string.IsNullOrEmpty(inMsg.RightFencer.Name) || !string.IsNullOrEmpty(inMsg.RightFencer.IntroReserve))))
                 {
                     // Always sends both sides together, so an empty Right name clears the Right
                     // fencer on screen.
@@ -83,8 +83,8 @@ namespace StripView
 
             if (inMsg.Stopwatch != null)
             {
-                // Time is flagged as stopped only in the DeadTimer state.
-                states.Add(new TimeState(inMsg.Stopwatch.Minute, inMsg.Stopwatch.Second, null, (inMsg.State != null && inMsg.State == CyranoMachineState.DeadTimer), inMsg.State));
+                // Time is flagged as running only in the Running state.
+                states.Add(new TimeState(inMsg.Stopwatch.Minute, inMsg.Stopwatch.Second, null, (inMsg.State != null && inMsg.State == CyranoMachineState.Running), inMsg.State));
             }
 
             // Cards likewise need all four counts present.
@@ -101,12 +101,13 @@ namespace StripView
             {
                 // Each priority flag is true only for its own side, so a value other than Left or
                 // Right sends no priority to either fencer.
-                states.Add(new PriorityState(inMsg.Priority.Value == CyranoPriority.Right,
-                                             inMsg.Priority.Value == CyranoPriority.Left
+                states.Add(new PriorityState(inMsg.Priority.Value == CyranoPriority.Left,
+                                             inMsg.Priority.Value == CyranoPriority.Right
                                              ));
             }
 
-            OnScoreDataChanged(inMsg.StripNum, states);
+            OnScoreDataChanged(inMsg.StripNum, states,
+                inMsg.State != null && inMsg.State == CyranoMachineState.Gathering);
         }
 
         public event ScoreDataChangeFunc OnScoreDataChanged;

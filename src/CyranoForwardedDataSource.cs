@@ -75,7 +75,7 @@ namespace StripView
 			if ((String.IsNullOrEmpty(inMsg.LeftFencer.Name)) &&
 				(String.IsNullOrEmpty(inMsg.RightFencer.Name)) &&
 				(inMsg.State.HasValue) &&
-				(inMsg.State.Value == CyranoMachineState.Apell))
+				(inMsg.State.Value == CyranoMachineState.Gathering))
 			{
 				//
 				// In intro mode with empty names, send a CompetitorState Clear.
@@ -144,8 +144,8 @@ namespace StripView
 					inMsg.RightFencer.NumPCards.Value));
 			}
 
-			// The last argument is true only while the machine is in the Apell state.
-			OnScoreDataChanged(inMsg.StripNum, stateData, inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.Apell);
+			// The last argument is true only while the machine is in the Gathering state.
+			OnScoreDataChanged(inMsg.StripNum, stateData, inMsg.State.HasValue && inMsg.State.Value == CyranoMachineState.Gathering);
 			return inMsg;
 		}
 

@@ -7,7 +7,6 @@ using System.Linq;
 using log4net;
 
 using FencingTime.Cyrano;
-using FencingTime.Utils;
 
 namespace StripView
 {

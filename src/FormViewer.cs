@@ -10,7 +10,6 @@ using System.Linq;
 
 using FencingTime;
 using FencingTime.Cyrano;
-using FencingTime.Flags;
 using FencingTime.Common;
 
 using log4net;

@@ -38,7 +38,7 @@ namespace StripView
 			// 
 			resources.ApplyResources(this.stripViewCtl, "stripViewCtl");
 			this.stripViewCtl.BackColor = System.Drawing.Color.FromArgb(24, 24, 24);
-			this.stripViewCtl.Mode = StripView.HorizMode.RedFront;
+			this.stripViewCtl.Mode = StripView.HorizMode.RedNameFront;
 			this.stripViewCtl.Name = "stripViewCtl";
 			// 
 			// HorizMiniStripViewForm

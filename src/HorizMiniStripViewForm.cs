@@ -161,14 +161,14 @@ namespace StripView
 					if (stripViewCtl.Mode == HorizMode.LiveStreamStrip)
 					{
 						// A state flagged for neither side clears both names and countries.
-						if (cs.IsLeft || cs.IsRight)
+						if (cs.HasLeft || cs.HasRight)
 						{
-							if (cs.IsLeft)
+							if (cs.HasLeft)
 							{
 								stripViewCtl.FencerName = cs.NameLeft;
 								stripViewCtl.Country = cs.CountryLeft;
 							}
-							if (cs.IsRight)
+							if (cs.HasRight)
 							{
 								stripViewCtl.FencerName2 = cs.NameRight;
 								stripViewCtl.Country2 = cs.CountryRight;
@@ -183,11 +183,11 @@ namespace StripView
 						}
 
 					}
-					else if (stripViewCtl.Mode == HorizMode.RedFront ||
-						stripViewCtl.Mode == HorizMode.RedBack)
+					else if (stripViewCtl.Mode == HorizMode.RedNameFront ||
+						stripViewCtl.Mode == HorizMode.RedNameBack)
 					{
 						// Update for single fencer views
-						if (cs.IsLeft || (!cs.IsLeft && !cs.IsRight))
+						if (cs.HasLeft || (!cs.HasLeft && !cs.HasRight))
 						{
 							stripViewCtl.FencerName = cs.NameLeft;
 							stripViewCtl.Country = cs.CountryLeft;
@@ -197,7 +197,7 @@ namespace StripView
 					{
 						// Every mode not handled above, not only the green views, takes the right
 						// competitor.
-						if (cs.IsRight || (!cs.IsLeft && !cs.IsRight))
+						if (cs.HasRight || (!cs.HasLeft && !cs.HasRight))
 						{
 							stripViewCtl.FencerName = cs.NameRight;
 							stripViewCtl.Country = cs.CountryRight;

@@ -247,10 +247,10 @@ namespace StripView
 
 			switch (m_mode)
 			{
-				case HorizMode.RedFront:
-				case HorizMode.GreenFront:
-				case HorizMode.RedBack:
-				case HorizMode.GreenBack:
+				case HorizMode.RedNameFront:
+				case HorizMode.GreenNameFront:
+				case HorizMode.RedNameBack:
+				case HorizMode.GreenNameBack:
 					PaintNameFlag(g);
 					break;
 
@@ -299,7 +299,7 @@ namespace StripView
 			float flagWidth = Width * 0.19166666f;
 
 			RectangleF destRect, flagRect;
-			if (m_mode == HorizMode.RedFront || m_mode == HorizMode.GreenBack)
+			if (m_mode == HorizMode.RedNameFront || m_mode == HorizMode.GreenNameBack)
 			{
 				flagRect = new RectangleF(0.0f, 0.0f, flagWidth, Height);
 				destRect = new RectangleF(flagWidth, 0.0f, Width - flagWidth, Height);
@@ -313,7 +313,7 @@ namespace StripView
 			// Paint the info
 			Brush bkBrush;
 			// The name box is red for both red modes and green for all the others.
-			if (m_mode == HorizMode.RedFront || m_mode == HorizMode.RedBack)
+			if (m_mode == HorizMode.RedNameFront || m_mode == HorizMode.RedNameBack)
 				bkBrush = Brushes.Red;
 			else
 				bkBrush = Brushes.Green;

@@ -4,6 +4,7 @@ namespace StripView
 {
     /// <summary>
     /// Operations used to drive a single mini strip window.
+    /// The main form calls UpdateState only on the UI thread, after marshalling.
     /// </summary>
     internal interface IMiniStripViewForm
     {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValneTix.Cyrano;
+using FencingTime.Cyrano;
 
 namespace StripView
 {

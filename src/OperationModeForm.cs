@@ -6,7 +6,7 @@ using System.ComponentModel;
 using log4net;
 using System.Threading;
 using System.Linq;
-using ValneTix.Common;
+using FencingTime.Common;
 
 namespace StripView
 {

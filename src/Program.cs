@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
 using log4net;
-using ValneTix.Common;
+using FencingTime.Common;
 
 namespace StripView
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using FencingTime.Common;
-using FencingTime.Common.Cyrano;
 
 namespace StripView
 {

@@ -180,7 +180,7 @@ namespace StripView
             // ones.
             switch (protocol)
             {
-                case SerialProtocol.Common30:
+                case SerialProtocol.CommonSwissTiming30:
                     return CreateStateDataCommonSwissTiming30(data);
                 case SerialProtocol.SwissTiming20:
                     return CreateStateDataSwissTiming20(data);
@@ -278,7 +278,7 @@ namespace StripView
                 stateData.Add(new CardState(t1YellowCards, t2YellowCards, t1RedCards, t2RedCards, redCardSeenCeT1, redCardSeenCeT2));
                 // Priority '1' goes to the right side and '2' to the left, matching the swapped
                 // scores.
-                stateData.Add(new PriorityState(left: t2Priority, right: t1Priority));
+                stateData.Add(new PriorityState(t2Priority, t1Priority));
                 stateData.Add(new PeriodState(periodHi));
             }
             else if (data[2] == 'I')
@@ -423,7 +423,7 @@ namespace StripView
 
                 stateData.Add(new ScoreState(t2Score, t1Score));
                 stateData.Add(new CardState(t1YellowCards, t2YellowCards, t1RedCards, t2RedCards, redCardSeenCeT1, redCardSeenCeT2));
-                stateData.Add(new PriorityState(left: t2Priority, right: t1Priority));
+                stateData.Add(new PriorityState(t2Priority, t1Priority));
                 stateData.Add(new PeriodState(periodHi + periodLow));
             }
             else if (data[2] == 'I')
@@ -565,7 +565,7 @@ namespace StripView
                 ValidateByte("Priority", data, data[4], kEndTransmission);
 
                 // '2' gives priority to the left and '1' to the right.
-                stateData.Add(new PriorityState(left: (data[3] == '2'), right: (data[3] == '1')));
+                stateData.Add(new PriorityState((data[3] == '2'), (data[3] == '1')));
             }
             else if (data[2] == 'C')
             {

@@ -8,7 +8,6 @@ using log4net;
 
 using FencingTime;
 using FencingTime.Cyrano;
-using FencingTime.Flags;
 
 namespace StripView
 {
@@ -720,11 +719,11 @@ namespace StripView
       if (m_bShowTime && m_sideMode == SideMode.Both)
       {
         Brush timeColor = Brushes.LightSkyBlue;
-        // The clock is white for FencerListening, yellow for Warning and light coral for Timeout.
+        // The clock is white for Stopped, yellow for Warning and light coral for Expired.
         // Any other state, or no state, leaves it light sky blue.
         if (m_state.HasValue)
         {
-          if (m_state.Value == CyranoMachineState.FencerListening)
+          if (m_state.Value == CyranoMachineState.Stopped)
           {
             timeColor = Brushes.White;
           }
@@ -732,7 +731,7 @@ namespace StripView
           {
             timeColor = Brushes.Yellow;
           }
-          else if (m_state.Value == CyranoMachineState.Timeout)
+          else if (m_state.Value == CyranoMachineState.Expired)
           {
             timeColor = Brushes.LightCoral;
           }
