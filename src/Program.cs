@@ -6,6 +6,8 @@ using System.Threading;
 using log4net;
 using FencingTime.Common;
 
+[assembly: log4net.Config.XmlConfigurator(Watch = true)]
+
 namespace StripView
 {
     internal static class Program
