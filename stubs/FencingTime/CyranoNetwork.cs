@@ -42,7 +42,10 @@ namespace FencingTime.Cyrano
         public void Start(int port)
         {
             Stop();
-            var client = new UdpClient(new IPEndPoint(IPAddress.Any, port));
+            var client = new UdpClient(AddressFamily.InterNetwork);
+            // Without this, mono shares a port that another socket holds.
+            client.ExclusiveAddressUse = true;
+            client.Client.Bind(new IPEndPoint(IPAddress.Any, port));
             client.EnableBroadcast = true;
             m_client = client;
             new Thread(() => ReceiveLoop(client)) { IsBackground = true, Name = "Cyrano " + port }.Start();
