@@ -26,10 +26,7 @@ namespace StripView
         {
             m_cyrano.StripNum = stripNum;
             // A null or empty strip number makes the listener take every strip.
-            if (string.IsNullOrEmpty(stripNum))
-            {
-                m_cyrano.AllStrips = true;
-            }
+            m_cyrano.AllStrips = string.IsNullOrEmpty(stripNum);
             // Port is stored before Connect so the Port property reports it.
             m_cyrano.Port = port;
             m_cyrano.Connect(port);

@@ -81,6 +81,8 @@ namespace StripView.Tests
             int port = FreePort();
             var source = new CyranoBroadcastDataSource();
             source.OnScoreDataChanged += OnScoreDataChanged;
+            source.Connect("", port);
+            source.Disconnect();
             source.Connect("3", port);
             try
             {
