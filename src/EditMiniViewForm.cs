@@ -19,10 +19,10 @@ namespace StripView
 
 			txtStripNum.Text = info.StripNum;
 			txtDisplayName.Text = info.DisplayName;
-			udX.Value = Math.Max(udX.Minimum, Math.Min(udX.Maximum, info.ViewX));
-			udY.Value = Math.Max(udY.Minimum, Math.Min(udY.Maximum, info.ViewY));
-			udWidth.Value = Math.Max(udWidth.Minimum, Math.Min(udWidth.Maximum, info.Width));
-			udHeight.Value = Math.Max(udHeight.Minimum, Math.Min(udHeight.Maximum, info.Height));
+			udX.Value = info.ViewX;
+			udY.Value = info.ViewY;
+			udWidth.Value = info.Width;
+			udHeight.Value = info.Height;
 			rbHorizontal.Checked = info.IsHorizontal;
 			rbVertical.Checked = !info.IsHorizontal;
 			rbHorizontal.Enabled = bNew;
