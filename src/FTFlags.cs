@@ -42,16 +42,13 @@ namespace StripView
             {
                 return null;
             }
-            lock (m_images)
+            Image img;
+            if (!m_images.TryGetValue(code, out img))
             {
-                Image img;
-                if (!m_images.TryGetValue(code, out img))
-                {
-                    img = Image.FromFile(file);
-                    m_images.Add(code, img);
-                }
-                return img;
+                img = Image.FromFile(file);
+                m_images.Add(code, img);
             }
+            return img;
         }
     }
 }
