@@ -192,9 +192,9 @@ namespace StripView
 			// The background is filled first on every paint, so a mode with nothing to draw for
 			// the current state (no light, no priority) shows only the background.
 			if (m_bBlueBG)
-				gfx.FillRectangle(m_blue, Bounds);
+				gfx.FillRectangle(m_blue, ClientRectangle);
 			else
-				gfx.FillRectangle(m_background, Bounds);
+				gfx.FillRectangle(m_background, ClientRectangle);
 
 			switch (m_mode)
 			{
@@ -237,7 +237,7 @@ namespace StripView
 					break;
 
 				case HorizMode.Blue:
-					gfx.FillRectangle(m_blue, Bounds);
+					gfx.FillRectangle(m_blue, ClientRectangle);
 					break;
 
 				case HorizMode.LiveStreamStrip:
@@ -345,13 +345,13 @@ namespace StripView
 		{
 			// The score is drawn as text in the fencer's colour, with no fill behind it.
 			Brush back = (m_mode == HorizMode.LeftScore) ? Brushes.Red : Brushes.Green;
-			DrawStringScaled(gfx, m_score.ToString(), Bounds, back);
+			DrawStringScaled(gfx, m_score.ToString(), ClientRectangle, back);
 		}
 
 		private void PaintPriority(Graphics gfx)
 		{
 			if (m_bPriority)
-				DrawStringScaled(gfx, "P", Bounds, Brushes.White);
+				DrawStringScaled(gfx, "P", ClientRectangle, Brushes.White);
 		}
 
 		/// <summary>
@@ -376,7 +376,7 @@ namespace StripView
 
 		private void PaintClock(Graphics gfx)
 		{
-			DrawStringScaled(gfx, m_clock, Bounds, GetClockColor());
+			DrawStringScaled(gfx, m_clock, ClientRectangle, GetClockColor());
 		}
 
 		private void PaintLight(Graphics gfx)
@@ -393,7 +393,7 @@ namespace StripView
 			else if (m_green && m_mode == HorizMode.RightLights)
 				b = Brushes.Green;
 			if (b != null)
-				gfx.FillRectangle(b, Bounds);
+				gfx.FillRectangle(b, ClientRectangle);
 		}
 
 		/// <summary>

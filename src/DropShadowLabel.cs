@@ -15,7 +15,7 @@ namespace StripView
     {
         Color m_shadowColor;
         /// <summary>
-        /// Font fitted to the current text, built on first paint and kept until Text changes.
+        /// Font fitted to the current text, built on first paint and kept until Text or Font changes.
         /// </summary>
         Font m_drawFont;
 
@@ -66,12 +66,32 @@ namespace StripView
             }
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            // A new Font is fitted again on the next paint, as a new Text is.
+            if(m_drawFont != null)
+            {
+                m_drawFont.Dispose();
+                m_drawFont = null;
+            }
+            base.OnFontChanged(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing && m_drawFont != null)
+            {
+                m_drawFont.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// This is the draw method that fills the given space with a shadow text glyph
         /// followed by the text glyph in the correct font.  If the input string cannot
         /// be drawn entirely inside the control, its point size is reduced
-        /// until it will.  The reduced font remains permanently until a new string is
-        /// set in the text property.
+        /// until it will, down to one point.  The reduced font remains permanently until a new
+        /// string is set in the text property or a new Font is set.
         /// </summary>
         /// <param name="e">PaintEventArgs</param>
         protected override void OnPaint(PaintEventArgs e)
@@ -79,38 +99,40 @@ namespace StripView
             if (m_drawFont == null)
             {
                 float size = Font.Size;
-                Font f = new Font(Font.FontFamily, size);
+                Font f = new Font(Font.FontFamily, size, Font.Style, Font.Unit);
                 SizeF measuredSize = e.Graphics.MeasureString(this.Text, f);
-                // Only width is checked, shrinking one point at a time. Text too wide even at one
-                // point reaches size zero, which the Font constructor rejects.
-                while (measuredSize.Width > this.Width)
+                // Only width is checked, shrinking one unit at a time. Text too wide even at one
+                // unit is drawn at that size.
+                while (measuredSize.Width > this.Width && size > 1)
                 {
                     f.Dispose();
                     --size;
-                    f = new Font(Font.FontFamily, size);
+                    f = new Font(Font.FontFamily, size, Font.Style, Font.Unit);
                     measuredSize = e.Graphics.MeasureString(this.Text, f);
                 }
                 m_drawFont = f;
             }
 
-            StringFormat sf = new StringFormat();
-            int nTextAlign = (int)Math.Log((int)TextAlign, 2);
-            sf.LineAlignment = (StringAlignment)(nTextAlign / 4);  //TextAlign : 0bPPPPPPAAA
-            sf.Alignment = (StringAlignment)(nTextAlign % 4);
-
-            //draw the drop shadow with a 75% transparent SolidBrush in the shadow color
-            using(Brush transBrush = new SolidBrush(Color.FromArgb(64, m_shadowColor)))
+            using(StringFormat sf = new StringFormat())
             {
-                RectangleF transRect = e.ClipRectangle;
-                // Shift the shadow 4 pixels right and down from the text.
-                transRect.Offset(4, 4);  //give a 4 pixel shadow border
-                e.Graphics.DrawString(Text, m_drawFont, transBrush, transRect, sf);
-            }
+                int nTextAlign = (int)Math.Log((int)TextAlign, 2);
+                sf.LineAlignment = (StringAlignment)(nTextAlign / 4);  //TextAlign : 0bPPPPPPAAA
+                sf.Alignment = (StringAlignment)(nTextAlign % 4);
 
-            //draw the given text with a normal SolidBrush and the font set above
-            using(Brush brush = new SolidBrush(ForeColor))
-            {
-                e.Graphics.DrawString(Text, m_drawFont, brush, e.ClipRectangle, sf);
+                //draw the drop shadow with a 75% transparent SolidBrush in the shadow color
+                using(Brush transBrush = new SolidBrush(Color.FromArgb(64, m_shadowColor)))
+                {
+                    RectangleF transRect = ClientRectangle;
+                    // Shift the shadow 4 pixels right and down from the text.
+                    transRect.Offset(4, 4);  //give a 4 pixel shadow border
+                    e.Graphics.DrawString(Text, m_drawFont, transBrush, transRect, sf);
+                }
+
+                //draw the given text with a normal SolidBrush and the font set above
+                using(Brush brush = new SolidBrush(ForeColor))
+                {
+                    e.Graphics.DrawString(Text, m_drawFont, brush, ClientRectangle, sf);
+                }
             }
         } // OnPaint
     } // DropShadowLabel

@@ -241,9 +241,9 @@ namespace StripView
 			}
 
 			if (m_bBlueBG)
-				g.FillRectangle(m_blue, Bounds);
+				g.FillRectangle(m_blue, ClientRectangle);
 			else
-				g.FillRectangle(m_background, Bounds);
+				g.FillRectangle(m_background, ClientRectangle);
 
 			switch (m_mode)
 			{
@@ -279,7 +279,7 @@ namespace StripView
 					break;
 
 				case HorizMode.Blue:
-					g.FillRectangle(m_blue, Bounds);
+					g.FillRectangle(m_blue, ClientRectangle);
 					break;
 
 				case HorizMode.LiveStreamStrip:
@@ -332,7 +332,7 @@ namespace StripView
 			else
 				bkBrush = Brushes.Green;
 
-			DrawStringScaled(gfx, m_score.ToString(), Bounds, bkBrush);
+			DrawStringScaled(gfx, m_score.ToString(), ClientRectangle, bkBrush);
 		}
 
 		private void PaintPriority(Graphics gfx)
@@ -340,7 +340,7 @@ namespace StripView
 			// Only m_bPriority is read. The form sets it from the left or the right priority
 			// according to the mode.
 			if (m_bPriority)
-				DrawStringScaled(gfx, "P", Bounds, Brushes.White);
+				DrawStringScaled(gfx, "P", ClientRectangle, Brushes.White);
 		}
 
 		private void PaintCards(Graphics gfx)
@@ -362,7 +362,7 @@ namespace StripView
 
 		private void PaintClock(Graphics gfx)
 		{
-			DrawStringScaled(gfx, m_clock, Bounds, Brushes.White);
+			DrawStringScaled(gfx, m_clock, ClientRectangle, Brushes.White);
 		}
 
 		private void PaintLight(Graphics gfx)
@@ -380,7 +380,7 @@ namespace StripView
 				bkBrush = Brushes.Green;
 
 			if (bkBrush != null)
-				gfx.FillRectangle(bkBrush, Bounds);
+				gfx.FillRectangle(bkBrush, ClientRectangle);
 		}
 
 		private void PaintLiveStreamStrip(Graphics gfx)

@@ -700,7 +700,7 @@ namespace StripView
         gfx.TranslateTransform(-this.Width / 2f, -this.Height / 2f);
       }
       // The whole background is filled first so every element is drawn over a clean frame.
-      gfx.FillRectangle(m_background, Bounds);
+      gfx.FillRectangle(m_background, ClientRectangle);
 
       if (m_bShowBanner)
       {
@@ -787,24 +787,25 @@ namespace StripView
       DrawFlag(gfx, FTFlags.Flags.GetLargeFlag(m_leftCountry), m_positions[m_bSwapSides ? DisplayElements.RightFlag : DisplayElements.LeftFlag], m_bSwapSides);
       DrawFlag(gfx, FTFlags.Flags.GetLargeFlag(m_rightCountry), m_positions[m_bSwapSides ? DisplayElements.LeftFlag : DisplayElements.RightFlag], !m_bSwapSides);
 
-      // Photos and the separate light boxes are drawn only in the two-sided layout.
+      // Photos and the separate light boxes are drawn only in the two-sided layout, and the light
+      // boxes only while the lights are shown.
       if (m_sideMode == SideMode.Both)
       {
         DrawPhoto(gfx, m_leftPhoto, m_positions[m_bSwapSides ? DisplayElements.RightPhoto : DisplayElements.LeftPhoto], m_bSwapSides);
         DrawPhoto(gfx, m_rightPhoto, m_positions[m_bSwapSides ? DisplayElements.LeftPhoto : DisplayElements.RightPhoto], !m_bSwapSides);
-        if (m_bLeftColor)
+        if (m_bLeftColor && m_bShowLights)
         {
           gfx.FillRectangle(Brushes.Red, m_positions[m_bSwapSides ? DisplayElements.RightColor : DisplayElements.LeftColor]);
         }
-        if (m_bRightColor)
+        if (m_bRightColor && m_bShowLights)
         {
           gfx.FillRectangle(Brushes.Green, m_positions[m_bSwapSides ? DisplayElements.LeftColor : DisplayElements.RightColor]);
         }
-        if (m_bLeftWhite)
+        if (m_bLeftWhite && m_bShowLights)
         {
           gfx.FillRectangle(Brushes.White, m_positions[m_bSwapSides ? DisplayElements.RightWhite : DisplayElements.LeftWhite]);
         }
-        if (m_bRightWhite)
+        if (m_bRightWhite && m_bShowLights)
         {
           gfx.FillRectangle(Brushes.White, m_positions[m_bSwapSides ? DisplayElements.LeftWhite : DisplayElements.RightWhite]);
         }
@@ -1261,9 +1262,11 @@ namespace StripView
       // brush.
       if (bOutline)
       {
-        GraphicsPath path = new GraphicsPath();
-        path.AddString(str, font.FontFamily, 0, font.Size, rect, fmt);
-        gfx.DrawPath(Pens.White, path);
+        using (GraphicsPath path = new GraphicsPath())
+        {
+          path.AddString(str, font.FontFamily, 0, font.Size, rect, fmt);
+          gfx.DrawPath(Pens.White, path);
+        }
       }
       else
       {
@@ -1305,6 +1308,15 @@ namespace StripView
       if (disposing && (components != null))
       {
         components.Dispose();
+      }
+      // The loaded images keep their files open until disposed.
+      if (disposing)
+      {
+        m_userLogo?.Dispose();
+        m_leftPhoto?.Dispose();
+        m_rightPhoto?.Dispose();
+        m_bannerColor.Dispose();
+        m_background.Dispose();
       }
       base.Dispose(disposing);
     }
