@@ -272,6 +272,7 @@ namespace StripView
 
         private void timerError_Tick(object sender, EventArgs e)
         {
+            timerError.Stop();
             lblError.Text = "";
         }
 
@@ -567,10 +568,12 @@ namespace StripView
         public void ShowError(string msg)
         {
             lblError.Text = msg;
-            // An empty message clears the label without starting the timer.
+            // An empty message clears the label without starting the timer. Stop and Start give
+            // each message the full interval.
             if (!String.IsNullOrEmpty(msg))
             {
-                timerError.Enabled = true;
+                timerError.Stop();
+                timerError.Start();
             }
 
             m_bStopAdsNextUpdate = true;

@@ -126,6 +126,10 @@ namespace StripView
 				return;
 			}
 
+			// Change the language of our running form first: it sets the culture only when it
+			// differs from the thread's current one.
+			ChangeLanguage(culture);
+
 			// Set the thread's current UI culture
 			if (!Object.Equals(culture, Thread.CurrentThread.CurrentUICulture))
 			{
@@ -133,9 +137,6 @@ namespace StripView
 				// resources in this culture.
 				Thread.CurrentThread.CurrentUICulture = culture;
 			}
-
-			// Now change the language of our running form
-			ChangeLanguage(culture);
 
 			// Recreate the current form in the new language, then take the focus back
 			lbForms_SelectedIndexChanged(null, null);
@@ -186,7 +187,7 @@ namespace StripView
 					Thread.CurrentThread.CurrentUICulture = cultureInfo;
 
 					// Create an object that will let us find the localized resource	
-					ComponentResourceManager resources = new ComponentResourceManager(m_curForm.GetType());
+					ComponentResourceManager resources = new ComponentResourceManager(typeof(FormViewer));
 
 					// Suspend layout code so we don't get flickering as controls move
 					SuspendAllLayout(this);

@@ -40,6 +40,9 @@ namespace StripView
                     MessageBox.Show(Properties.Resources.Program_MaxNumInstances, Properties.Resources.Program_StripView);
                     return;
                 }
+                // Holding no handle to the first mutex lets it go when the first instance exits,
+                // so a later start can become instance 1 again.
+                mutex1.Close();
                 instanceNum = 2;
             }
             else

@@ -144,6 +144,7 @@ namespace StripView
             resources.ApplyResources(this.lbViews, "lbViews");
             this.lbViews.Name = "lbViews";
             this.lbViews.Format += new System.Windows.Forms.ListControlConvertEventHandler(this.lbViews_Format);
+            this.lbViews.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lbViews_ItemCheck);
             // 
             // cbScreen
             // 

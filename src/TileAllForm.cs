@@ -132,6 +132,12 @@ namespace StripView
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
+        private void lbViews_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            // ItemCheck comes before the item's state changes, so the count is taken afterwards.
+            BeginInvoke(new MethodInvoker(RefreshCount));
+        }
+
         private void RefreshCount()
         {
             lblCount.Text = string.Format("{0} displays selected:", lbViews.CheckedItems.Count);
