@@ -401,58 +401,67 @@ namespace StripView
 					MiniViewInfo view = new MiniViewInfo();
 					if (miniViewNode.Attributes != null)
 					{
-						// stripNum, name, x, y, w, h and horiz are required; the other attributes
-						// are optional and keep the MiniViewInfo defaults.
-						view.StripNum = (miniViewNode.Attributes["stripNum"].Value);
-						view.DisplayName = (miniViewNode.Attributes["name"].Value);
-						view.ViewX = int.Parse(miniViewNode.Attributes["x"].Value);
-						view.ViewY = int.Parse(miniViewNode.Attributes["y"].Value);
-						view.Width = int.Parse(miniViewNode.Attributes["w"].Value);
-						view.Height = int.Parse(miniViewNode.Attributes["h"].Value);
-						view.IsHorizontal = bool.Parse(miniViewNode.Attributes["horiz"].Value);
+						try
+						{
+							// stripNum, name, x, y, w, h and horiz are required; the other attributes
+							// are optional and keep the MiniViewInfo defaults.
+							view.StripNum = (miniViewNode.Attributes["stripNum"].Value);
+							view.DisplayName = (miniViewNode.Attributes["name"].Value);
+							view.ViewX = int.Parse(miniViewNode.Attributes["x"].Value);
+							view.ViewY = int.Parse(miniViewNode.Attributes["y"].Value);
+							view.Width = int.Parse(miniViewNode.Attributes["w"].Value);
+							view.Height = int.Parse(miniViewNode.Attributes["h"].Value);
+							view.IsHorizontal = bool.Parse(miniViewNode.Attributes["horiz"].Value);
 
-						if (view.IsHorizontal)
-						{
-							string horizMode = miniViewNode.Attributes["horizMode"].Value;
-							// Accepts RedFront, GreenFront, RedBack and GreenBack as aliases for
-							// the HorizMode names; any other value goes to Enum.Parse unchanged.
-							if (horizMode == "RedFront") horizMode = "RedNameFront";
-							if (horizMode == "GreenFront") horizMode = "GreenNameFront";
-							if (horizMode == "RedBack") horizMode = "RedNameBack";
-							if (horizMode == "GreenBack") horizMode = "GreenNameBack";
-							view.HorizMode = (HorizMode)Enum.Parse(typeof(HorizMode), horizMode);
-						}
+							if (view.IsHorizontal)
+							{
+								string horizMode = miniViewNode.Attributes["horizMode"].Value;
+								// Accepts RedFront, GreenFront, RedBack and GreenBack as aliases for
+								// the HorizMode names; any other value goes to Enum.Parse unchanged.
+								if (horizMode == "RedFront") horizMode = "RedNameFront";
+								if (horizMode == "GreenFront") horizMode = "GreenNameFront";
+								if (horizMode == "RedBack") horizMode = "RedNameBack";
+								if (horizMode == "GreenBack") horizMode = "GreenNameBack";
+								view.HorizMode = (HorizMode)Enum.Parse(typeof(HorizMode), horizMode);
+							}
 
-						if (miniViewNode.Attributes["hideFrame"] != null)
-						{
-							view.HideFrame = bool.Parse(miniViewNode.Attributes["hideFrame"].Value);
-						}
-						if (miniViewNode.Attributes["invert"] != null)
-						{
-							view.Invert = bool.Parse(miniViewNode.Attributes["invert"].Value);
-						}
-						if (miniViewNode.Attributes["mirror"] != null)
-						{
-							view.Mirror = bool.Parse(miniViewNode.Attributes["mirror"].Value);
-						}
-						if (miniViewNode.Attributes["hideLights"] != null)
-						{
-							view.HideLights = bool.Parse(miniViewNode.Attributes["hideLights"].Value);
-						}
-						if (miniViewNode.Attributes["hideClock"] != null)
-						{
-							view.HideClock = bool.Parse(miniViewNode.Attributes["hideClock"].Value);
-						}
-						if (miniViewNode.Attributes["hideStatus"] != null)
-						{
-							view.HideStatus = bool.Parse(miniViewNode.Attributes["hideStatus"].Value);
-						}
-						if (miniViewNode.Attributes["blueBG"] != null)
-						{
-							view.BlueBackground = bool.Parse(miniViewNode.Attributes["blueBG"].Value);
-						}
+							if (miniViewNode.Attributes["hideFrame"] != null)
+							{
+								view.HideFrame = bool.Parse(miniViewNode.Attributes["hideFrame"].Value);
+							}
+							if (miniViewNode.Attributes["invert"] != null)
+							{
+								view.Invert = bool.Parse(miniViewNode.Attributes["invert"].Value);
+							}
+							if (miniViewNode.Attributes["mirror"] != null)
+							{
+								view.Mirror = bool.Parse(miniViewNode.Attributes["mirror"].Value);
+							}
+							if (miniViewNode.Attributes["hideLights"] != null)
+							{
+								view.HideLights = bool.Parse(miniViewNode.Attributes["hideLights"].Value);
+							}
+							if (miniViewNode.Attributes["hideClock"] != null)
+							{
+								view.HideClock = bool.Parse(miniViewNode.Attributes["hideClock"].Value);
+							}
+							if (miniViewNode.Attributes["hideStatus"] != null)
+							{
+								view.HideStatus = bool.Parse(miniViewNode.Attributes["hideStatus"].Value);
+							}
+							if (miniViewNode.Attributes["blueBG"] != null)
+							{
+								view.BlueBackground = bool.Parse(miniViewNode.Attributes["blueBG"].Value);
+							}
 
-						state.MiniViews.Add(view);
+							state.MiniViews.Add(view);
+						}
+						catch (Exception e)
+						{
+							// An entry with a missing or unreadable attribute is left out; the rest of
+							// the file still loads.
+							s_log.WarnFormat("Error loading config file: MiniView entry skipped:\n{0}", e.Message);
+						}
 					}
 				}
 			}

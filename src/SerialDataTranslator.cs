@@ -144,7 +144,7 @@ namespace StripView
                     }
                     throw new ArgumentException(
                         string.Format("Expected message ID byte 0x{0:x2} or 0x{1:x2}, found 0x{2:x2}.  Bytes: {3}",
-                        kNonLightMessage, kLightMessage, b, sb));
+                        kNonLightMessage, kLightMessage, msgData[1], sb));
                 }
                 msgData.Add(b);
 

@@ -18,6 +18,8 @@ namespace StripView
 
         private string[] m_ports;
         private SerialPort m_curPort;
+        /// <summary>Held while the port is closed or read, so a close never lands mid-read.</summary>
+        private readonly object m_lockObj = new object();
 
         /// <summary>Class constructor.</summary>
         public SerialPortManager()
@@ -70,6 +72,7 @@ namespace StripView
                 s_log.Error("Open port failed", fex);
                 // Only IOException is caught here; other exceptions from Open propagate to the
                 // caller.
+                m_curPort.Dispose();
                 m_curPort = null;
             }
 
@@ -80,11 +83,14 @@ namespace StripView
         public void ClosePort()
         {
             // A port that is set but not open is left as is and is not cleared.
-            if ((m_curPort != null) && m_curPort.IsOpen)
+            lock (m_lockObj)
             {
-                m_curPort.DataReceived -= OnSerialDataReceived;
-                m_curPort.Close();
-                m_curPort = null;
+                if ((m_curPort != null) && m_curPort.IsOpen)
+                {
+                    m_curPort.DataReceived -= OnSerialDataReceived;
+                    m_curPort.Close();
+                    m_curPort = null;
+                }
             }
         }
 
@@ -94,14 +100,24 @@ namespace StripView
         private void OnSerialDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // The handler runs on a serial-port worker thread, so subscribers are invoked off the
-            // UI thread.
-            int numBytes = m_curPort.BytesToRead;
-            byte[] buffer = new byte[numBytes];
-
-            // Read may return fewer bytes than requested, yet the whole buffer is passed on, so
-            // trailing entries can be zero.
-            if (m_curPort.Read(buffer, 0, numBytes) > 0)
+            // UI thread. A port closed meanwhile has nothing more to read.
+            byte[] buffer;
+            int numRead;
+            lock (m_lockObj)
             {
+                if (m_curPort == null)
+                {
+                    return;
+                }
+                int numBytes = m_curPort.BytesToRead;
+                buffer = new byte[numBytes];
+                numRead = m_curPort.Read(buffer, 0, numBytes);
+            }
+
+            // Read may return fewer bytes than requested; only those read are passed on.
+            if (numRead > 0)
+            {
+                System.Array.Resize(ref buffer, numRead);
                 if (NewSerialDataRecieved != null)
                 {
                     NewSerialDataRecieved.Invoke(buffer);

@@ -27,9 +27,9 @@ namespace StripView
 		public override string ToString()
 		{
 			// Example: 3 minutes, 5 seconds, running, no ms gives "3:05 " with a trailing space.
-			// When stopped it gives "3:05 (Stopped)".
+			// When stopped it gives "3:05 (Stopped)"; 7 seconds and 45 hundredths give "0:07.45 ".
 			return String.Format("{0}:{1:00}{2} {3}",
-				Minutes, Seconds, !MilliSeconds.HasValue ? "" : String.Format("{0:00}", MilliSeconds.Value), Running ? "" : "(Stopped)");
+				Minutes, Seconds, !MilliSeconds.HasValue ? "" : String.Format(".{0:00}", MilliSeconds.Value), Running ? "" : "(Stopped)");
 		}
 	}
 }

@@ -58,6 +58,21 @@ namespace StripView.Tests
         }
 
         [Fact]
+        public void MalformedMiniViewIsSkippedAndTheRestOfTheFileLoads()
+        {
+            WriteFile("1.0", "<RunMode>Multi</RunMode><MiniViews>" +
+                             "<MiniView stripNum=\"1\" name=\"\" x=\"left\" y=\"0\" w=\"300\" h=\"150\" horiz=\"False\" />" +
+                             "<MiniView name=\"\" x=\"0\" y=\"0\" w=\"300\" h=\"150\" horiz=\"False\" />" +
+                             "<MiniView stripNum=\"3\" name=\"\" x=\"0\" y=\"0\" w=\"760\" h=\"64\" horiz=\"True\" horizMode=\"Sideways\" />" +
+                             "<MiniView stripNum=\"4\" name=\"\" x=\"0\" y=\"0\" w=\"300\" h=\"150\" horiz=\"False\" />" +
+                             "</MiniViews>");
+
+            AppState state = AppState.Load(m_dir, 2);
+            Assert.Equal("Multi", state.RunMode);
+            Assert.Equal("4", Assert.Single(state.MiniViews).StripNum);
+        }
+
+        [Fact]
         public void FileOfAnotherVersionLoadsDefaults()
         {
             WriteFile("1.1", "<RunMode>Multi</RunMode>");

@@ -32,6 +32,7 @@ namespace StripView.Tests
             var time = (TimeState)states[1];
             Assert.Equal(new object[] { 0, 7, 45, true, CyranoMachineState.Running },
                          new object[] { time.Minutes, time.Seconds, time.MilliSeconds, time.Running, time.State });
+            Assert.Equal("0:07.45 ", time.ToString());
             var score = (ScoreState)states[2];
             Assert.Equal("5-4", score.ToString());
             var cards = (CardState)states[3];
