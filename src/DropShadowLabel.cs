@@ -90,7 +90,7 @@ namespace StripView
         /// This is the draw method that fills the given space with a shadow text glyph
         /// followed by the text glyph in the correct font.  If the input string cannot
         /// be drawn entirely inside the control, its point size is reduced
-        /// until it will, down to one point.  The reduced font remains permanently until a new
+        /// until it will, down to size one.  The reduced font remains permanently until a new
         /// string is set in the text property or a new Font is set.
         /// </summary>
         /// <param name="e">PaintEventArgs</param>
