@@ -46,7 +46,7 @@ namespace StripView
 
 		#endregion
 
-		#region CtlViewControl
+		#region Constructor
 
 		// Constructor
 		public HorizStripViewControl()
@@ -235,9 +235,9 @@ namespace StripView
 				// Turns the picture about the control's centre rather than its origin, so it stays
 				// inside the client area. For a 200x50 control the pivot is (100, 25). Without the
 				// two translations the turned drawing would land off the control.
-				g.TranslateTransform((float)Width / 2.0f, (float)Height / 2.0f);
+				g.TranslateTransform(Width / 2.0f, Height / 2.0f);
 				g.RotateTransform(180);
-				g.TranslateTransform(-(float)Width / 2.0f, -(float)Height / 2.0f);
+				g.TranslateTransform(-Width / 2.0f, -Height / 2.0f);
 			}
 
 			if (m_bBlueBG)
@@ -387,19 +387,16 @@ namespace StripView
 		{
 			// Every width is a fraction of the control width in 1024ths. At 1024 px these give:
 			// flag 92, name 260, score 56, card box 20, clock 88, priority box 20.
-			float nameFlagWidth = Width * 0.08984375f;
+			float flagWidth = Width * 0.08984375f;
 			float nameWidth = Width * 0.25390625f;
 			float scoreWidth = Width * 0.0546875f;
 			float cardBoxSize = Width * 0.01953125f;
 			float clockWidth = Width * 0.0859375f;
 			float priorityBoxSize = Width * 0.01953125f;
 
-			RectangleF nameFlagRect;
-			// Here nameRect is the flag box at the far left and nameFlagRect is the name box after
-			// it. The draw calls below rely on that pairing.
-			RectangleF nameRect = new RectangleF(0.0f, 0.0f, nameFlagWidth, Height);
-			nameFlagRect = new RectangleF(nameFlagWidth, 0.0f, nameWidth, Height);
-			RectangleF scoreRect = new RectangleF(nameFlagRect.Right, 0.0f, scoreWidth, Height);
+			RectangleF flagRect = new RectangleF(0.0f, 0.0f, flagWidth, Height);
+			RectangleF nameRect = new RectangleF(flagWidth, 0.0f, nameWidth, Height);
+			RectangleF scoreRect = new RectangleF(nameRect.Right, 0.0f, scoreWidth, Height);
 			// Two card boxes are centred vertically as a stack. Yellow sits in the top box; red is
 			// shifted down one box height.
 			RectangleF cardRect = new RectangleF(scoreRect.Right, (Height - (2 * cardBoxSize)) / 2.0f, cardBoxSize, cardBoxSize);
@@ -410,18 +407,18 @@ namespace StripView
 			Brush boxBrush = Brushes.Red;
 			if (m_red)
 			{
-				gfx.FillRectangle(Brushes.Red, nameFlagRect);
+				gfx.FillRectangle(Brushes.Red, nameRect);
 				boxBrush = Brushes.White;
 			}
 			else if (m_whiteLeft)
 			{
-				gfx.FillRectangle(Brushes.White, nameFlagRect);
+				gfx.FillRectangle(Brushes.White, nameRect);
 				boxBrush = Brushes.Black;
 			}
 
 			// Paint the info
-			DrawStringScaled(gfx, m_name, nameFlagRect, boxBrush);
-			DrawFlag(gfx, FTFlags.Flags.GetLargeFlag(m_country), nameRect);
+			DrawStringScaled(gfx, m_name, nameRect, boxBrush);
+			DrawFlag(gfx, FTFlags.Flags.GetLargeFlag(m_country), flagRect);
 			DrawStringScaled(gfx, m_score.ToString(), scoreRect, Brushes.White);
 			if (m_yellowCards > 0)
 				gfx.FillRectangle(Brushes.Yellow, cardRect);
@@ -441,26 +438,26 @@ namespace StripView
 			DrawStringScaled(gfx, m_clock, clockRect, Brushes.Yellow);
 
 			// Second fencer
-			nameRect = new RectangleF(this.Bounds.Width - nameFlagWidth, 0, nameFlagWidth, Height);
-			nameFlagRect = new RectangleF(nameRect.Left - nameWidth, 0, nameWidth, Height);
-			scoreRect = new RectangleF(nameFlagRect.Left - scoreWidth, 0, scoreWidth, Height);
+			flagRect = new RectangleF(this.Bounds.Width - flagWidth, 0, flagWidth, Height);
+			nameRect = new RectangleF(flagRect.Left - nameWidth, 0, nameWidth, Height);
+			scoreRect = new RectangleF(nameRect.Left - scoreWidth, 0, scoreWidth, Height);
 			cardRect = new RectangleF(scoreRect.Left - cardBoxSize, (Height - (2 * cardBoxSize)) / 2.0f, cardBoxSize, cardBoxSize);
 			priorityRect = new RectangleF(cardRect.Left - priorityBoxSize, 0.0f, priorityBoxSize, priorityBoxSize);
 			boxBrush = Brushes.Green;
 			if (m_green)
 			{
-				gfx.FillRectangle(Brushes.Green, nameFlagRect);
+				gfx.FillRectangle(Brushes.Green, nameRect);
 				boxBrush = Brushes.White;
 			}
 			else if (m_whiteRight)
 			{
-				gfx.FillRectangle(Brushes.White, nameFlagRect);
+				gfx.FillRectangle(Brushes.White, nameRect);
 				boxBrush = Brushes.Black;
 			}
 
 			// Paint the info
-			DrawStringScaled(gfx, m_name2, nameFlagRect, boxBrush);
-			DrawFlag(gfx, FTFlags.Flags.GetLargeFlag(m_country2), nameRect);
+			DrawStringScaled(gfx, m_name2, nameRect, boxBrush);
+			DrawFlag(gfx, FTFlags.Flags.GetLargeFlag(m_country2), flagRect);
 			DrawStringScaled(gfx, m_score2.ToString(), scoreRect, Brushes.White);
 			if (m_yellowCards2 > 0)
 				gfx.FillRectangle(Brushes.Yellow, cardRect);
