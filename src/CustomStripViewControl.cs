@@ -399,7 +399,7 @@ namespace StripView
 		/// <summary>
 		/// Draw a strip with:
 		/// left flag, name and score on left
-		/// right flage, name and score on right
+		/// right flag, name and score on right
 		/// clock and period in center
 		/// </summary>
 		private void PaintLiveStreamStrip(Graphics gfx)

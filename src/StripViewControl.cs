@@ -54,7 +54,7 @@ namespace StripView
     /// <summary>
     /// ComputePositions treats any value other than Left or Right as the two-sided layout.
     /// </summary>
-    private SideMode m_sideMode = 0;
+    private SideMode m_sideMode = SideMode.Both;
     private string m_userLogoFile = "";
     private Image m_userLogo = null;
     private CyranoMachineState? m_state = null;
@@ -662,7 +662,7 @@ namespace StripView
       }
     }
 
-    /// <summary>Called when the dispaly needs recalculation due to a resize</summary>
+    /// <summary>Called when the display needs recalculation due to a resize</summary>
     /// <param name="sender">Not used</param>
     /// <param name="e">Not used</param>
     private void StripViewDisplay_Resize(object sender, EventArgs e)
@@ -1178,7 +1178,7 @@ namespace StripView
 
     /// <summary>Draw a large flag</summary>
     /// <param name="gfx">Graphics context</param>
-    /// <param name="img">FLag image</param>
+    /// <param name="img">Flag image</param>
     /// <param name="destRect">Destination rectangle</param>
     /// <param name="bRight">true to align right, false to align left</param>
     private void DrawFlag(Graphics gfx, Image img, RectangleF destRect, bool bRight)
@@ -1187,8 +1187,8 @@ namespace StripView
         return;
       // The flag is fitted the same way: one scale from the tighter axis keeps its proportions. A
       // null image draws nothing.
-      float scaleX = destRect.Width / (float)img.Width;
-      float scaleY = destRect.Height / (float)img.Height;
+      float scaleX = destRect.Width / img.Width;
+      float scaleY = destRect.Height / img.Height;
       float scale = scaleX < scaleY ? scaleX : scaleY;
       int w = (int)(img.Width * scale);
       int h = (int)(img.Height * scale);
@@ -1206,8 +1206,8 @@ namespace StripView
     {
       if (img == null)
         return;
-      float scaleX = destRect.Width / (float)img.Width;
-      float scaleY = destRect.Height / (float)img.Height;
+      float scaleX = destRect.Width / img.Width;
+      float scaleY = destRect.Height / img.Height;
       float scale = scaleX < scaleY ? scaleX : scaleY;
       int w = (int)(img.Width * scale);
       int h = (int)(img.Height * scale);
@@ -1299,7 +1299,7 @@ namespace StripView
       }
     }
 
-    /// <summary>Dispose the componentsy owned by this class</summary>
+    /// <summary>Dispose the components owned by this class</summary>
     /// <param name="disposing">True if the components should be disposed</param>
     protected override void Dispose(bool disposing)
     {
