@@ -10,17 +10,17 @@ namespace StripView
     internal class SerialDataTranslator
     {
         /// <summary>Expected first byte of a message.</summary>
-        private const byte kStartTransmission = (byte)0x01;
+        private const byte kStartTransmission = 0x01;
         /// <summary>Expected last byte of a message.</summary>
-        private const byte kEndTransmission = (byte)0x04;
+        private const byte kEndTransmission = 0x04;
 
         /// <summary>Byte in second position of a message, indicating a message of light data.</summary>
-        private const byte kLightMessage = (byte)0x14;
+        private const byte kLightMessage = 0x14;
         /// <summary>Byte in second position of a message, indicating a message of non-light data.</summary>
-        private const byte kNonLightMessage = (byte)0x13;
+        private const byte kNonLightMessage = 0x13;
 
         /// <summary>Stands for "field separator": delimiter between variable-length strings.</summary>
-        private const byte kFieldSeparator = (byte)0x2;
+        private const byte kFieldSeparator = 0x2;
 
 #region members
 
@@ -480,8 +480,8 @@ namespace StripView
                 }
                 // Only the single byte at each offset is read; a space counts as 0, so '3' gives 3
                 // and ' ' gives 0.
-                int t1Min = ((byte)data[min_tens_pos] == (byte)' ') ? 0 : (int)data[min_tens_pos] - 48;
-                int t1Sec = ((byte)data[sec_tens_pos] == (byte)' ') ? 0 : (int)data[sec_tens_pos] - 48;
+                int t1Min = (data[min_tens_pos] == ' ') ? 0 : data[min_tens_pos] - '0';
+                int t1Sec = (data[sec_tens_pos] == ' ') ? 0 : data[sec_tens_pos] - '0';
                 stateData.Add(new U2FState(t1Sec, t1Min));
             }
             else
@@ -552,9 +552,9 @@ namespace StripView
                 ValidateByte("Lights", data, data[10], (byte)'0', (byte)'1');
                 ValidateByte("Lights", data, data[11], kEndTransmission);
 
-                // 49 is the character '1'; here the arguments follow frame order without the white
-                // flag swap used by Swiss Timing.
-                stateData.Add(new LightState(data[4] == 49, data[6] == 49, data[8] == 49, data[10] == 49));
+                // Here the arguments follow frame order without the white flag swap used by Swiss
+                // Timing.
+                stateData.Add(new LightState(data[4] == '1', data[6] == '1', data[8] == '1', data[10] == '1'));
             }
             else if (data[2] == 'P')
             {
@@ -668,11 +668,11 @@ namespace StripView
             int val = 0;
             if (b1 != 0x20)     // 0x20 = 32 = ' '
             {
-                val += (((int)(b1 - '0')) * 10);
+                val += ((b1 - '0') * 10);
             }
             if (b2 != 0x20)
             {
-                val += ((int)(b2 - '0'));
+                val += (b2 - '0');
             }
 
             return val;
