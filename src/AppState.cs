@@ -240,10 +240,10 @@ namespace StripView
 				Version ver = new Version(root.Attributes["version"].Value);
 				// Any other Major.Minor discards the entire file; version 1.1 is as unusable here
 				// as 2.0.
-				if (ver != StripView.AppState.kConfigFileVersion)
+				if (ver != kConfigFileVersion)
 				{
 					s_log.WarnFormat("Error loading config file: Versions differ (want {0}.{1}, found {2}.{3})",
-						StripView.AppState.kConfigFileVersion.Major, StripView.AppState.kConfigFileVersion.Minor, ver.Major, ver.Minor);
+						kConfigFileVersion.Major, kConfigFileVersion.Minor, ver.Major, ver.Minor);
 					return state;
 				}
 			}
@@ -268,19 +268,19 @@ namespace StripView
 
 					case "CyranoPort":
 					{
-						int num;
+						int port;
 						// Numbers and flags use TryParse, so an unparsable value keeps the
 						// constructor default instead of failing the load.
-						if (int.TryParse(value, out num))
-							state.CyranoPort = num;
+						if (int.TryParse(value, out port))
+							state.CyranoPort = port;
 						break;
 					}
 
 					case "CyranoForwardPort":
 					{
-						int num;
-						if (int.TryParse(value, out num))
-							state.CyranoForwardPort = num;
+						int port;
+						if (int.TryParse(value, out port))
+							state.CyranoForwardPort = port;
 						break;
 					}
 
@@ -289,25 +289,25 @@ namespace StripView
 
 					case "WatchModeCyranoPort":
 					{
-						int num;
-						if (int.TryParse(value, out num))
-							state.WatchModeCyranoPort = num;
+						int port;
+						if (int.TryParse(value, out port))
+							state.WatchModeCyranoPort = port;
 						break;
 					}
 
 					case "WatchModeForwardPort":
 					{
-						int num;
-						if (int.TryParse(value, out num))
-							state.WatchModeForwardPort = num;
+						int port;
+						if (int.TryParse(value, out port))
+							state.WatchModeForwardPort = port;
 						break;
 					}
 
 					case "ScreenIndex":
 					{
-						int num;
-						if (int.TryParse(value, out num))
-							state.ScreenIndex = num;
+						int index;
+						if (int.TryParse(value, out index))
+							state.ScreenIndex = index;
 						break;
 					}
 
@@ -323,57 +323,57 @@ namespace StripView
 
 					case "MirrorMode":
 					{
-						bool flag;
-						if (bool.TryParse(value, out flag))
-							state.MirrorMode = flag;
+						bool mirror;
+						if (bool.TryParse(value, out mirror))
+							state.MirrorMode = mirror;
 						break;
 					}
 
 					case "ShowClock":
 					{
-						bool flag;
-						if (bool.TryParse(value, out flag))
-							state.ShowClock = flag;
+						bool show;
+						if (bool.TryParse(value, out show))
+							state.ShowClock = show;
 						break;
 					}
 
 					case "ShowLights":
 					{
-						bool flag;
-						if (bool.TryParse(value, out flag))
-							state.ShowLights = flag;
+						bool show;
+						if (bool.TryParse(value, out show))
+							state.ShowLights = show;
 						break;
 					}
 
 					case "ShowScores":
 					{
-						bool flag;
-						if (bool.TryParse(value, out flag))
-							state.ShowScores = flag;
+						bool show;
+						if (bool.TryParse(value, out show))
+							state.ShowScores = show;
 						break;
 					}
 
 					case "EnableAds":
 					{
-						bool flag;
-						if (bool.TryParse(value, out flag))
-							state.EnableAds = flag;
+						bool enable;
+						if (bool.TryParse(value, out enable))
+							state.EnableAds = enable;
 						break;
 					}
 
 					case "AdIdleMins":
 					{
-						int num;
-						if (int.TryParse(value, out num))
-							state.AdIdleMins = num;
+						int minutes;
+						if (int.TryParse(value, out minutes))
+							state.AdIdleMins = minutes;
 						break;
 					}
 
 					case "AdRotateSeconds":
 					{
-						int num;
-						if (int.TryParse(value, out num))
-							state.AdRotateSeconds = num;
+						int seconds;
+						if (int.TryParse(value, out seconds))
+							state.AdRotateSeconds = seconds;
 						break;
 					}
 
@@ -405,8 +405,8 @@ namespace StripView
 						{
 							// stripNum, name, x, y, w, h and horiz are required; the other attributes
 							// are optional and keep the MiniViewInfo defaults.
-							view.StripNum = (miniViewNode.Attributes["stripNum"].Value);
-							view.DisplayName = (miniViewNode.Attributes["name"].Value);
+							view.StripNum = miniViewNode.Attributes["stripNum"].Value;
+							view.DisplayName = miniViewNode.Attributes["name"].Value;
 							view.ViewX = int.Parse(miniViewNode.Attributes["x"].Value);
 							view.ViewY = int.Parse(miniViewNode.Attributes["y"].Value);
 							view.Width = int.Parse(miniViewNode.Attributes["w"].Value);
@@ -477,6 +477,6 @@ namespace StripView
 		private string m_appDataPath;
 		private int m_instanceNum;
 
-		private static readonly ILog s_log = LogManager.GetLogger(typeof(StripView.AppState));
+		private static readonly ILog s_log = LogManager.GetLogger(typeof(AppState));
 	}
 }
