@@ -63,8 +63,7 @@ namespace StripView
                 }
                 else
                 {
-                    OperationModeForm operationModeForm = new OperationModeForm(appState);
-                    using (operationModeForm)
+                    using (OperationModeForm operationModeForm = new OperationModeForm(appState))
                     {
                         // Anything but Cancel starts a viewer: "Multi" opens the watch form, any
                         // other RunMode opens MainForm.

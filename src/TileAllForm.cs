@@ -129,7 +129,7 @@ namespace StripView
             }
             // The OK button has no DialogResult of its own, so this line is the only path that
             // closes the dialog with OK.
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.DialogResult = DialogResult.OK;
         }
 
         private void lbViews_ItemCheck(object sender, ItemCheckEventArgs e)

@@ -28,7 +28,7 @@ namespace StripView
 			InitializeComponent();
 
 			Version ver = Assembly.GetExecutingAssembly().GetName().Version;
-			Text = string.Format("FT StripView v" + VersionFormatter.Format(ver) + "." + ver.Revision);
+			Text = "FT StripView v" + VersionFormatter.Format(ver) + "." + ver.Revision;
 			// Created once and reused by every Tile All click rather than built per click.
 			m_tileAllForm = new TileAllForm(state);
 
@@ -90,15 +90,14 @@ namespace StripView
 
 		private void butDataSource_Click(object sender, EventArgs e)
 		{
-			SelectDataSourceForm dlg = new SelectDataSourceForm(m_serial, m_broadcast, m_forward, m_curDataSource, false);
-			using (dlg)
+			using (SelectDataSourceForm dlg = new SelectDataSourceForm(m_serial, m_broadcast, m_forward, m_curDataSource, false))
 			{
 				var result = dlg.ShowDialog(this);
 				// Cancel keeps the current source. Abort clears it, and OK picks a new one.
 				if (result == DialogResult.Cancel)
 					return;
 
-				if (result == System.Windows.Forms.DialogResult.Abort)
+				if (result == DialogResult.Abort)
 					ClearDataSource();
 
 				if (result == DialogResult.OK)
@@ -253,8 +252,7 @@ namespace StripView
 			view.Width = 760;
 			view.Height = 64;
 
-			EditMiniViewForm dlg = new EditMiniViewForm(view, true);
-			using (dlg)
+			using (EditMiniViewForm dlg = new EditMiniViewForm(view, true))
 			{
 				// On Cancel the new view is discarded and never added or saved.
 				if (dlg.ShowDialog() == DialogResult.Cancel)
@@ -365,8 +363,7 @@ namespace StripView
 			MiniViewInfo info = lbStrips.SelectedItem as MiniViewInfo;
 			if (info != null)
 			{
-				EditMiniViewForm dlg = new EditMiniViewForm(info, false);
-				using (dlg)
+				using (EditMiniViewForm dlg = new EditMiniViewForm(info, false))
 				{
 					if (dlg.ShowDialog() == DialogResult.Cancel)
 						return;
@@ -443,8 +440,7 @@ namespace StripView
 
 		private void butAlignSize_Click(object sender, EventArgs e)
 		{
-			AlignResizeForm dlg = new AlignResizeForm(m_appState);
-			using (dlg)
+			using (AlignResizeForm dlg = new AlignResizeForm(m_appState))
 			{
 				dlg.ShowDialog();
 			}
