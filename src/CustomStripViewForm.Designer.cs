@@ -42,9 +42,9 @@ namespace StripView
 			this.Controls.Add(this.stripViewCtl);
 			this.MaximizeBox = false;
 			this.Name = "CustomStripViewForm";
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MiniStripViewForm_FormClosed);
-			this.LocationChanged += new System.EventHandler(this.MiniStripViewForm_LocationChanged);
-			this.SizeChanged += new System.EventHandler(this.HorizMiniStripViewForm_SizeChanged);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CustomStripViewForm_FormClosed);
+			this.LocationChanged += new System.EventHandler(this.CustomStripViewForm_LocationChanged);
+			this.SizeChanged += new System.EventHandler(this.CustomStripViewForm_SizeChanged);
 			this.ResumeLayout(false);
 		}
 

@@ -37,7 +37,7 @@ namespace StripView
 			m_bInitialized = true;
 		}
 
-		private void MiniStripViewForm_LocationChanged(object sender, EventArgs e)
+		private void CustomStripViewForm_LocationChanged(object sender, EventArgs e)
 		{
 			if (m_bInitialized)
 			{
@@ -46,7 +46,7 @@ namespace StripView
 			}
 		}
 
-		private void HorizMiniStripViewForm_SizeChanged(object sender, EventArgs e)
+		private void CustomStripViewForm_SizeChanged(object sender, EventArgs e)
 		{
 			if (m_bInitialized)
 			{
@@ -68,7 +68,7 @@ namespace StripView
 			updateTimer.Enabled = true;
 		}
 
-		private void MiniStripViewForm_FormClosed(object sender, FormClosedEventArgs e)
+		private void CustomStripViewForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			m_info.Form = null;
 		}
@@ -275,9 +275,9 @@ namespace StripView
 				}
 				else if (sd is PeriodState)
 				{
-					PeriodState pds = (PeriodState)sd;
+					PeriodState perState = (PeriodState)sd;
 					// Period and P cards are stored whatever the mode.
-					stripViewCtl.Period = pds.PeriodNum;
+					stripViewCtl.Period = perState.PeriodNum;
 				}
 				else if (sd is U2FState)
 				{
@@ -291,9 +291,9 @@ namespace StripView
 			// disposing or disposed.
 			if (stripViewCtl.InvokeRequired)
 			{
-				RefreshFunc ctReload = new RefreshFunc(stripViewCtl.Refresh);
+				RefreshFunc refreshFunc = new RefreshFunc(stripViewCtl.Refresh);
 				if (!Disposing && !IsDisposed)
-					Invoke(ctReload);
+					Invoke(refreshFunc);
 			}
 			else
 			{

@@ -532,7 +532,7 @@ namespace StripView
                 catch (Exception ex)
                 {
                     // When even the logo fails, ads stay off until EnableAds is set to true again.
-                    s_log.Error("Unable to load ad image FTLogoLarge.png", ex);
+                    s_log.Error("Unable to load ad image " + kFTLogoFile, ex);
                     //no more ads no matter how long it has been
                     m_bEnableAds = false;
                     m_bStopAdsNextUpdate = true;

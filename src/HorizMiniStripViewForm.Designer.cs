@@ -49,8 +49,8 @@ namespace StripView
 			this.Controls.Add(this.stripViewCtl);
 			this.MaximizeBox = false;
 			this.Name = "HorizMiniStripViewForm";
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MiniStripViewForm_FormClosed);
-			this.LocationChanged += new System.EventHandler(this.MiniStripViewForm_LocationChanged);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.HorizMiniStripViewForm_FormClosed);
+			this.LocationChanged += new System.EventHandler(this.HorizMiniStripViewForm_LocationChanged);
 			this.SizeChanged += new System.EventHandler(this.HorizMiniStripViewForm_SizeChanged);
 			this.ResumeLayout(false);
 		}

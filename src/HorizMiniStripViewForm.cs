@@ -57,7 +57,7 @@ namespace StripView
 			m_bInitialized = true;
 		}
 
-		private void MiniStripViewForm_LocationChanged(object sender, EventArgs e)
+		private void HorizMiniStripViewForm_LocationChanged(object sender, EventArgs e)
 		{
 			// Guard against setting the location before initialization
 			if (!m_bInitialized)
@@ -89,7 +89,7 @@ namespace StripView
 			updateTimer.Enabled = true;
 		}
 
-		private void MiniStripViewForm_FormClosed(object sender, FormClosedEventArgs e)
+		private void HorizMiniStripViewForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			// Tell the mini-view info that his form is gone
 			m_info.Form = null;

@@ -126,7 +126,7 @@ namespace StripView
                     // For example, Seconds 7 with MilliSeconds 45 shows "07.45".
                     if (state.Minutes == 0 && state.Seconds < 10 && state.MilliSeconds != null)
                     {   // less than 10 seconds, so display seconds and hundreths of second
-                        time = string.Format("{0:00}.{1:00}", state.Seconds, (int)(state.MilliSeconds));
+                        time = string.Format("{0:00}.{1:00}", state.Seconds, state.MilliSeconds.Value);
                     }
                     else
                     {   //  display minutes and seconds, rounding up to next second if necessary

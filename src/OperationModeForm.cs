@@ -98,11 +98,11 @@ namespace StripView
         /// </summary>
         private void ForEachChildControl(Control parentControl, ComponentResourceManager resources)
         {
-            Control.ControlCollection clds = parentControl.Controls;
-            int count = clds.Count;
+            Control.ControlCollection controls = parentControl.Controls;
+            int count = controls.Count;
             for (int i = 0; i < count; ++i)
             {
-                Control control = clds[i];
+                Control control = controls[i];
                 resources.ApplyResources(control, control.Name);
                 if (control.HasChildren) ForEachChildControl(control, resources);
             }     
