@@ -24,8 +24,8 @@ namespace StripView
         cbPort.SelectedItem = serial.Port;
       else if (cbPort.Items.Count > 0)
         cbPort.SelectedIndex = 0;
-      foreach (SerialProtocol eProt in Enum.GetValues(typeof(SerialProtocol)))
-        cbProtocol.Items.Add(eProt);
+      foreach (SerialProtocol protocol in Enum.GetValues(typeof(SerialProtocol)))
+        cbProtocol.Items.Add(protocol);
       // Falls back to the first enum value, so Protocol always has a selection to cast.
       if (cbProtocol.Items.Contains(serial.Protocol))
         cbProtocol.SelectedItem = serial.Protocol;

@@ -13,9 +13,9 @@ namespace StripView
       m_serialMgr.NewSerialDataRecieved += SerialMgrOnNewSerialDataRecieved;
     }
 
-    #region IScoreSource members
+    #region IScoreDataSource members
     public event ScoreDataChangeFunc OnScoreDataChanged;
-    #endregion // IScoreSource members
+    #endregion // IScoreDataSource members
 
     #region Public properties
     public string Port { get { return m_curPort; } }
